@@ -40,7 +40,6 @@ namespace System.Windows
     public class FrameworkElement
     {
         internal readonly Dictionary<string, object> names = new Dictionary<string, object>();
-        internal int column;
 
         /// <summary>
         /// Nothing is laid out, so the event is never raised.
@@ -205,9 +204,11 @@ namespace System.Windows.Controls
         public List<ColumnDefinition> ColumnDefinitions { get; } = new List<ColumnDefinition>();
         public Brush Background { get; set; }
 
+        /// <summary>
+        /// Nothing is laid out, so the column is not kept.
+        /// </summary>
         public static void SetColumn(FrameworkElement element, int value)
         {
-            element.column = value;
         }
     }
 
