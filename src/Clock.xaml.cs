@@ -64,8 +64,7 @@ namespace FlipClockLib
         /// </summary>
         int FirstCharacter(int num)
         {
-            string temp = string.Format("{0:00}", num);
-            return int.Parse(temp.Substring(1,1));
+            return int.Parse(string.Format("{0:00}", num).Substring(1,1));
         }
 
         /// <summary>
@@ -73,8 +72,7 @@ namespace FlipClockLib
         /// </summary>
         int SecondCharacter(int num)
         {
-            string temp = string.Format("{0:00}", num);
-            return int.Parse(temp.Substring(0, 1));
+            return int.Parse(string.Format("{0:00}", num).Substring(0, 1));
         }
     }
 }
