@@ -50,19 +50,19 @@ namespace FlipClockLib
                 _timeSpan = value;
                 // Each field is split into two digits, e.g. 47 seconds gives numSecondOne 7 and
                 // numSecondTwo 4.
-                numSecondOne.Value = FirstCharacter(_timeSpan.Seconds);
-                numSecondTwo.Value = SecondCharacter(_timeSpan.Seconds);
-                numMinuteOne.Value = FirstCharacter(_timeSpan.Minutes);
-                numMinuteTwo.Value = SecondCharacter(_timeSpan.Minutes);
-                numHourOne.Value = FirstCharacter(_timeSpan.Hours);
-                numHourTwo.Value = SecondCharacter(_timeSpan.Hours);
+                numSecondOne.Value = OnesDigit(_timeSpan.Seconds);
+                numSecondTwo.Value = TensDigit(_timeSpan.Seconds);
+                numMinuteOne.Value = OnesDigit(_timeSpan.Minutes);
+                numMinuteTwo.Value = TensDigit(_timeSpan.Minutes);
+                numHourOne.Value = OnesDigit(_timeSpan.Hours);
+                numHourTwo.Value = TensDigit(_timeSpan.Hours);
             }
         }
 
         /// <summary>
         /// "{0:00}" pads to two characters, so 7 becomes "07" and index 1 yields the ones digit, 7.
         /// </summary>
-        int FirstCharacter(int num)
+        int OnesDigit(int num)
         {
             return int.Parse(string.Format("{0:00}", num).Substring(1,1));
         }
@@ -70,7 +70,7 @@ namespace FlipClockLib
         /// <summary>
         /// Index 0 of the padded string is the tens digit: 7 gives 0, 47 gives 4.
         /// </summary>
-        int SecondCharacter(int num)
+        int TensDigit(int num)
         {
             return int.Parse(string.Format("{0:00}", num).Substring(0, 1));
         }
