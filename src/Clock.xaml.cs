@@ -24,7 +24,7 @@ namespace FlipClockLib
         /// <summary>
         /// Sets every digit to one colour; the getter reads the leftmost hour digit.
         /// </summary>
-        public System.Windows.Media.Color PrimaryColor
+        public Color PrimaryColor
         {
             get { return numHourTwo.PrimaryColor; }
             set { 

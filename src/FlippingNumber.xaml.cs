@@ -48,7 +48,7 @@ namespace FlipClockLib
             }
         }
 
-        public System.Windows.Media.Color PrimaryColor
+        public Color PrimaryColor
         {
             get {
                 return numBottomBack.PrimaryColor;
